@@ -1,0 +1,11 @@
+namespace NinjaTrader.NinjaScript.DrawingTools
+{
+	
+	public class TrendLevel : PriceLevel
+	{
+		public TrendLevel()
+		{
+		
+		}
+	}
+}
