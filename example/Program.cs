@@ -66,10 +66,10 @@ namespace BridaRioExample
 		{
 			var bars = new Bars(period);
 			Bar bar = null;
+			bool isTick = period.BarsPeriodType == BarsPeriodType.Tick;
 			for (int i = 0; i < ticks.Count; i++)
 			{
 				Bar tick = ticks[i];
-				bool isTick = period.BarsPeriodType == BarsPeriodType.Tick;
 				DateTime time = isTick ? tick.Time
 					: tick.Time.Date.AddMinutes(Math.Ceiling(tick.Time.TimeOfDay.TotalMinutes / period.Value) * period.Value);
 				if (bar == null || (isTick ? i % period.Value == 0 : time != bar.Time))

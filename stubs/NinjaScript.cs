@@ -3,6 +3,7 @@
 // enters Realtime. Its licence server is a stand-in too, and always refuses.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NinjaTrader.Data;
 using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
@@ -136,9 +137,7 @@ namespace NinjaTrader.NinjaScript
 		public void LoadBars(Bars[] barsArray)
 		{
 			BarsArray	= barsArray;
-			CurrentBars	= new int[barsArray.Length];
-			for (int i = 0; i < barsArray.Length; i++)
-				CurrentBars[i] = -1;
+			CurrentBars	= barsArray.Select(bars => bars.CurrentBar).ToArray();
 		}
 
 		public void ProcessBar(int barsInProgress)
