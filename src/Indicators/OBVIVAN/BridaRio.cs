@@ -104,6 +104,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             }
             else if (State == State.Configure)
             {
+				Plots[4].Brush = pPOCColor;
 				Plots[4].Width = nPOCThickness; 
 				
 				Plots[5].Brush = pPullbackColor;     
